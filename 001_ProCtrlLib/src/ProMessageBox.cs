@@ -101,10 +101,10 @@ namespace ProCtrlLib
             else
             {
                 this.lvwInfo.Items.Clear();
+                // This runs on the UI thread after the clear, so a worker thread never touches the
+                // list or the menu item.
+                ItmeCountCheck();
             }
-            // This runs on the calling thread after the marshalled clear, so it can touch the menu
-            // item from a worker thread too.
-            ItmeCountCheck();
         }
         private void cmnuClearInfo_Click(object sender, EventArgs e)
         {
@@ -136,18 +136,21 @@ namespace ProCtrlLib
                         {
                             swriter = File.CreateText(sfilepath); //创建Txt文件
                         }
-                        swriter.WriteLine("====================记录信息====================");
-                        for (int i = 0; i < this.lvwInfo.Items.Count; i++)
+                        using (swriter)
                         {
-                            swriter.WriteLine(this.lvwInfo.Items[i].Text.ToString());
+                            swriter.WriteLine("====================记录信息====================");
+                            for (int i = 0; i < this.lvwInfo.Items.Count; i++)
+                            {
+                                swriter.WriteLine(this.lvwInfo.Items[i].Text.ToString());
+                            }
                         }
-                        swriter.Close();
                         // The result message is itself added to the list after the file is closed,
                         // so it is not part of this export.
                         this.MessageShow("信息导出成功", MsgEnum.Infomation);
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
+                        Console.WriteLine(ex.ToString());
                         this.MessageShow("信息导出失败,具体原因参看系统日志", MsgEnum.Error);
                     }
                 }

@@ -92,8 +92,8 @@ namespace PorCtrlLib
             else
             {
                 lvwInfo.Items.Clear();
+                ItmeCountCheck();
             }
-            ItmeCountCheck();
         }
         /// <summary>
         /// Export is available only while the list holds at least one item.
@@ -126,12 +126,14 @@ namespace PorCtrlLib
                         {
                             sw = File.CreateText(FilePath);
                         }
-                        sw.WriteLine("====================记录信息====================");
-                        for (int i = 0; i < lvwInfo.Items.Count; i++)
+                        using (sw)
                         {
-                            sw.WriteLine(lvwInfo.Items[i].Text.ToString());
+                            sw.WriteLine("====================记录信息====================");
+                            for (int i = 0; i < lvwInfo.Items.Count; i++)
+                            {
+                                sw.WriteLine(lvwInfo.Items[i].Text.ToString());
+                            }
                         }
-                        sw.Close();
                         // This status message is added after the writer closes, so it does not
                         // appear in the exported file.
                         MessageShow("信息导出成功", (int)MsgEnum.Infomation);
