@@ -72,7 +72,7 @@ namespace PorCtrlLib
                         if (MessageIcon >= 0)
                             lvwInfo.Items.Add(msg,MessageIcon);
                     }
-                    ItmeCountCheck();
+                    ItemCountCheck();
                 }
                 catch (System.Exception e)
                 {
@@ -92,13 +92,13 @@ namespace PorCtrlLib
             else
             {
                 lvwInfo.Items.Clear();
-                ItmeCountCheck();
+                ItemCountCheck();
             }
         }
         /// <summary>
         /// Export is available only while the list holds at least one item.
         /// </summary>
-        private void ItmeCountCheck()
+        private void ItemCountCheck()
         {
             if (lvwInfo.Items.Count > 0)
                 cmnuExportInfo.Enabled = true;

@@ -72,7 +72,7 @@ namespace ProCtrlLib
                             lvwInfo.Items[lvwInfo.Items.Count - 1].EnsureVisible();
                         }
                     }
-                    ItmeCountCheck();
+                    ItemCountCheck();
                 }
                 catch (Exception ex)
                 {
@@ -103,7 +103,7 @@ namespace ProCtrlLib
                 this.lvwInfo.Items.Clear();
                 // This runs on the UI thread after the clear, so a worker thread never touches the
                 // list or the menu item.
-                ItmeCountCheck();
+                ItemCountCheck();
             }
         }
         private void cmnuClearInfo_Click(object sender, EventArgs e)
@@ -159,7 +159,7 @@ namespace ProCtrlLib
         /// <summary>
         /// 判断信息框items的数量
         /// </summary>
-        private void ItmeCountCheck()
+        private void ItemCountCheck()
         {
             if (lvwInfo.Items.Count > 0)
             {
