@@ -50,10 +50,9 @@ namespace PorCtrlLib
         {
             if (lvwInfo.InvokeRequired)
             {
-                InfoWriteHandle inf = new InfoWriteHandle(MessageShow);
                 // Invoke runs this method again on the UI thread and blocks the calling thread
                 // until it finishes.
-                this.Invoke(inf,new object[] { text, MessageIcon });
+                this.Invoke(new InfoWriteHandle(MessageShow),new object[] { text, MessageIcon });
             }
             else
             {
@@ -86,8 +85,7 @@ namespace PorCtrlLib
         {
             if (lvwInfo.InvokeRequired)
             {
-                ClearInfoHandle cli = new ClearInfoHandle(ClearInfo);
-                this.Invoke(cli, null);
+                this.Invoke(new ClearInfoHandle(ClearInfo), null);
             }
             else
             {
@@ -131,7 +129,7 @@ namespace PorCtrlLib
                             sw.WriteLine("====================记录信息====================");
                             for (int i = 0; i < lvwInfo.Items.Count; i++)
                             {
-                                sw.WriteLine(lvwInfo.Items[i].Text.ToString());
+                                sw.WriteLine(lvwInfo.Items[i].Text);
                             }
                         }
                         // This status message is added after the writer closes, so it does not

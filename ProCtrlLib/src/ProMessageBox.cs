@@ -48,8 +48,7 @@ namespace ProCtrlLib
             // so the caller waits until the item has been added.
             if (this.lvwInfo.InvokeRequired)
             {
-                InfoWriteHandle infohhandle = new InfoWriteHandle(MessageShow);
-                this.Invoke(infohhandle, new object[] { text, MessageIcon });
+                this.Invoke(new InfoWriteHandle(MessageShow), new object[] { text, MessageIcon });
             }
             else
             {
@@ -95,8 +94,7 @@ namespace ProCtrlLib
         {
             if (this.lvwInfo.InvokeRequired)
             {
-                ClearInfoHandle cleare = new ClearInfoHandle(ClearInfo);
-                this.Invoke(cleare);
+                this.Invoke(new ClearInfoHandle(ClearInfo));
             }
             else
             {
@@ -141,7 +139,7 @@ namespace ProCtrlLib
                             swriter.WriteLine("====================记录信息====================");
                             for (int i = 0; i < this.lvwInfo.Items.Count; i++)
                             {
-                                swriter.WriteLine(this.lvwInfo.Items[i].Text.ToString());
+                                swriter.WriteLine(this.lvwInfo.Items[i].Text);
                             }
                         }
                         // The result message is itself added to the list after the file is closed,
