@@ -59,7 +59,6 @@ namespace PorCtrlLib
                 // The cap empties the whole list rather than trimming old entries. With 1001
                 // items, the next call clears everything and then adds only its own message.
                 if (lvwInfo.Items.Count > 1000)
-                
                     lvwInfo.Items.Clear();
                 try
                 {
